@@ -1,0 +1,90 @@
+namespace Soroban
+{
+	/// <summary>
+	/// 速度を出すために、アニメーションのためのロッドアップデートを非同期に実行する
+	/// 計算過程を記録するクラス
+	/// </summary>
+	class AnimationRecord {
+
+		/// <summary>
+		/// Ring buffer size; once it is full, the oldest bead changes are overwritten.
+		/// </summary>
+		const int MAX_RECORD = 65536;
+
+		int[] counters = new int[MAX_RECORD];
+
+		int[] counterIndexs = new int[MAX_RECORD];
+
+		bool[] animationEnabled = new bool[MAX_RECORD];
+
+		int head;
+
+		int tail;
+
+		int animationIndex;
+
+		public bool Remained {
+			get {
+				return ! (animationIndex == tail);
+			}
+		}
+
+		public bool AnimationEnabled {
+			get {
+				return animationEnabled[animationIndex];
+			}
+		}
+
+		public int Counter {
+			get {
+				return counters[animationIndex];
+			}
+		}
+
+		public int CounterIndex {
+			get {
+				return counterIndexs[animationIndex];
+			}
+		}
+
+		/// <summary>
+		/// Records a pause between phases; it advances the tail but never moves the head.
+		/// </summary>
+		public void SetBreath() {
+			animationEnabled[tail] = false;
+			tail = (tail + 1) % MAX_RECORD;
+		}
+
+		public void SetCounter(int counter, int index) {
+
+			animationEnabled[tail] = true;
+
+			counters[tail] = counter;
+			counterIndexs[tail] = index;
+
+			tail = (tail + 1) % MAX_RECORD;
+
+			// When the buffer is full the head moves forward to drop the oldest entry.
+			if (tail == head) {
+				head = (head + 1) % MAX_RECORD;
+			}
+		}
+
+		public void NextAnimation() {
+			animationIndex = ((animationIndex+1) % MAX_RECORD);
+		}
+
+		/// <summary>
+		/// Replay always restarts at slot 0, not at the head.
+		/// </summary>
+		public void Rewind() {
+			animationIndex = 0;
+		}
+
+		public void Initialize() {
+			head = 0;
+			tail = 0;
+			animationIndex = 0;
+		}
+	}
+}
