@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Soroban.Tests
+{
+    /// <summary>
+    /// Main as Program creates it, shown under Xvfb, with its handlers fed as Windows Forms
+    /// would feed them.
+    /// </summary>
+    sealed class MainDriver : IDisposable
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public readonly Main Form;
+
+        public MainDriver(Settings settings = null)
+        {
+            Settings.Instance = settings ?? new Settings();
+            this.Form = new Main();
+            this.Form.Show();
+        }
+
+        public object Call(string method, params object[] args)
+        {
+            return typeof(Main).GetMethod(method, Private).Invoke(this.Form, args);
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)typeof(Main).GetField(field, Private).GetValue(this.Form);
+        }
+
+        /// <summary>Types the characters into the key handler; "\r" is Enter, "\b" Backspace.</summary>
+        public void Type(string keys)
+        {
+            foreach (char c in keys)
+            {
+                this.Call("Main_KeyPress", this.Form, new KeyPressEventArgs(c));
+            }
+        }
+
+        public void Click(string menuItem)
+        {
+            this.Get<ToolStripMenuItem>(menuItem).PerformClick();
+        }
+
+        public string Prompt
+        {
+            get { return this.Get<ToolStripStatusLabel>("toolStripStatusLabelMessage").Text; }
+        }
+
+        /// <summary>The value on the addition board.</summary>
+        public string Board
+        {
+            get { return this.Get<Soroban>("soroban").ToString(); }
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers each dialog it opens: by default the dialog is
+        /// closed. Returns the text of each dialog seen.
+        /// </summary>
+        public List<string> WithDialogs(Action action, Action<Form> answer = null)
+        {
+            var texts = new List<string>();
+            var seen = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (f == this.Form || !f.Visible || !seen.Add(f))
+                        {
+                            continue;
+                        }
+                        FieldInfo text = f.GetType().GetField("msgbox_text", Private);
+                        texts.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                        (answer ?? (d => d.Close()))(f);
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        public void Dispose()
+        {
+            this.Form.Dispose();
+        }
+    }
+}
