@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Soroban.Tests
@@ -10,11 +12,13 @@ namespace Soroban.Tests
         {
             using (var main = new MainDriver())
             {
+                // The picture box shows the whole bitmap, margins and unit-point marks included.
+                Assert.Equal(main.Get<Bitmap>("bmp").Size, main.Get<PictureBox>("pictureBoxMain").ClientSize);
                 main.Type("12\r");
                 main.Type("34\r");
                 Assert.Equal("46", main.Board);
                 int ticks = 0;
-                while (main.Get<System.Windows.Forms.Timer>("timer1").Enabled)
+                while (main.Get<Timer>("timer1").Enabled)
                 {
                     main.Call("timer1_Tick", null, EventArgs.Empty);
                     ticks++;
