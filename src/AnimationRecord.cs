@@ -75,10 +75,10 @@ namespace Soroban
 		}
 
 		/// <summary>
-		/// Replay always restarts at slot 0, not at the head.
+		/// Replay restarts at the head, the oldest change kept.
 		/// </summary>
 		public void Rewind() {
-			animationIndex = 0;
+			animationIndex = head;
 		}
 
 		public void Initialize() {
