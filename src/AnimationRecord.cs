@@ -64,8 +64,12 @@ namespace Soroban
 
 			tail = (tail + 1) % MAX_RECORD;
 
-			// When the buffer is full the head moves forward to drop the oldest entry.
+			// When the buffer is full the head moves forward to drop the oldest entry, and an
+			// animation index still waiting at that entry moves with it.
 			if (tail == head) {
+				if (animationIndex == head) {
+					animationIndex = (animationIndex + 1) % MAX_RECORD;
+				}
 				head = (head + 1) % MAX_RECORD;
 			}
 		}

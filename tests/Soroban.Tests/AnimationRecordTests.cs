@@ -4,8 +4,19 @@ namespace Soroban.Tests
 {
     public class AnimationRecordTests
     {
+        /// <summary>Plays the remaining moves onto an empty board.</summary>
+        static int[] Play(AnimationRecord record)
+        {
+            int[] rods = new int[23];
+            for (; record.Remained; record.NextAnimation())
+            {
+                rods[record.CounterIndex] = record.Counter;
+            }
+            return rods;
+        }
+
         [Fact]
-        public void AReplayAfterTheRingWrapsEndsOnTheModelsBoard()
+        public void TheAnimationAndItsReplayAfterTheRingWrapsEndOnTheModelsBoard()
         {
             var record = new AnimationRecord();
             var soroban = new Soroban(23, 12, record);
@@ -14,17 +25,15 @@ namespace Soroban.Tests
                 soroban.Add("1234567");
             }
             Assert.Equal("14814804000", soroban.ToString());
+            int[] board = new int[23];
+            for (int i = 0; i < board.Length; i++)
+            {
+                board[i] = soroban.GetCounter(i);
+            }
 
-            int[] rods = new int[23];
+            Assert.Equal(board, Play(record));
             record.Rewind();
-            for (; record.Remained; record.NextAnimation())
-            {
-                rods[record.CounterIndex] = record.Counter;
-            }
-            for (int i = 0; i < rods.Length; i++)
-            {
-                Assert.Equal(soroban.GetCounter(i), rods[i]);
-            }
+            Assert.Equal(board, Play(record));
         }
     }
 }
