@@ -31,6 +31,12 @@ namespace Soroban
         private string numericalRegex = @"^-?[0-9]*\" + 0.1.ToString().Substring(1, 1) + @"?[0-9]*$";
 
         /// <summary>
+        /// The same pattern without the minus, for multiplication, division and square roots,
+        /// whose operands cannot be negative.
+        /// </summary>
+        private string unsignedNumericalRegex = @"^[0-9]*\" + 0.1.ToString().Substring(1, 1) + @"?[0-9]*$";
+
+        /// <summary>
         /// サイドフレーム画像のマージンピクセル数
         /// </summary>
         private const int MARGIN = 20;
@@ -621,7 +627,7 @@ namespace Soroban
         /// <param name="e">イベントの引数</param>
         private void Main_KeyPress(object sender, KeyPressEventArgs e)
         {
-            Regex regex = new Regex(numericalRegex);
+            Regex regex = new Regex(this.calculationMode == CalculationMode.AdditationAndSubtraction ? numericalRegex : unsignedNumericalRegex);
 
             switch (this.calculationMode)
             {
@@ -995,7 +1001,7 @@ namespace Soroban
         {
             // Clipboard text must match the same pattern as typed input. Otherwise the paste is
             // ignored.
-            Regex regex = new Regex(numericalRegex);
+            Regex regex = new Regex(this.calculationMode == CalculationMode.AdditationAndSubtraction ? numericalRegex : unsignedNumericalRegex);
             string clip = Clipboard.GetText();
             if (regex.IsMatch(clip))
             {

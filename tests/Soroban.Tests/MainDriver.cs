@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -48,6 +49,32 @@ namespace Soroban.Tests
         public void Click(string menuItem)
         {
             this.Get<ToolStripMenuItem>(menuItem).PerformClick();
+        }
+
+        /// <summary>Clicks the picture box at height y over the rod of the given index.</summary>
+        public void ClickRod(int rod, int y, MouseButtons button = MouseButtons.Left)
+        {
+            int x = 20 + ImageProperties.SIDE_FRAME_WIDTH + ImageProperties.BODY_FRAME_WIDTH * rod + 16;
+            this.Call("pictureBoxMain_MouseClick", this.Get<PictureBox>("pictureBoxMain"),
+                new MouseEventArgs(button, 1, x, y, 0));
+        }
+
+        public void KeyDown(Keys key)
+        {
+            this.Call("Main_KeyDown", this.Form, new KeyEventArgs(key));
+        }
+
+        /// <summary>The colour drawn at the centre of a mark below (or above) the rod of the given index.</summary>
+        public Color Mark(int rod, bool above = false)
+        {
+            int x = 20 + ImageProperties.SIDE_FRAME_WIDTH + ImageProperties.BODY_FRAME_WIDTH * rod + 16;
+            return this.Get<Bitmap>("bmp").GetPixel(x, above ? 10 : 20 + ImageProperties.FRAME_HEIGHT + 10);
+        }
+
+        /// <summary>A copy of the drawn board.</summary>
+        public Bitmap Picture
+        {
+            get { return new Bitmap(this.Get<Bitmap>("bmp")); }
         }
 
         public string Prompt
