@@ -14,6 +14,8 @@ namespace Soroban.Tests
             {
                 // The picture box shows the whole bitmap, margins and unit-point marks included.
                 Assert.Equal(main.Get<Bitmap>("bmp").Size, main.Get<PictureBox>("pictureBoxMain").ClientSize);
+                Assert.Equal(Messages.AdditionAndSubtraction, main.Get<ToolStripStatusLabel>("toolStripStatusLabelMode").Text);
+                Assert.Equal("0", main.Board);
                 main.Type("12\r");
                 main.Type("34\r");
                 Assert.Equal("46", main.Board);

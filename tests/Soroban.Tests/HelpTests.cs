@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Soroban.Tests
@@ -17,6 +18,16 @@ namespace Soroban.Tests
             {
                 string name = Messages.ResourceManager.GetString("HelpFileName", new CultureInfo(culture));
                 Assert.True(File.Exists(Path.Combine(output, name)), name);
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheTitleTheFileVersionAndTheCopyright()
+        {
+            using (var main = new MainDriver())
+            {
+                Assert.Matches(@"^Soroban \d+(\.\d+){3} Copyright .+",
+                    main.WithDialogs(() => main.Click("aboutToolStripMenuItem")).Single());
             }
         }
 

@@ -8,10 +8,10 @@ namespace Soroban.Tests
 {
     public class LanguageTests
     {
-        /// <summary>Saves and loads the settings as an exit and a start do.</summary>
-        static void Restart()
+        /// <summary>Exits through File > Exit, which saves the settings, and loads them as a start does.</summary>
+        static void Restart(MainDriver main)
         {
-            Settings.Save();
+            main.Click("exitToolStripMenuItem");
             Settings.Instance = null;
             Settings.Load();
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(Settings.Instance.Culture);
@@ -26,8 +26,8 @@ namespace Soroban.Tests
                 using (var main = new MainDriver())
                 {
                     main.WithDialogs(() => main.Click("japaneseToolStripMenuItem"));
+                    Restart(main);
                 }
-                Restart();
                 Assert.Equal("ja-JP", Settings.Instance.Culture);
                 using (var main = new MainDriver(Settings.Instance))
                 {
@@ -36,8 +36,8 @@ namespace Soroban.Tests
                     Assert.Equal("数値を入力してください。", main.Prompt);
                     Assert.Equal(new[] { "再起動すると表示言語が切り替わります。" },
                         main.WithDialogs(() => main.Click("englishToolStripMenuItem")));
+                    Restart(main);
                 }
-                Restart();
                 using (var main = new MainDriver(Settings.Instance))
                 {
                     Assert.Equal("&File", main.Get<ToolStripMenuItem>("fileToolStripMenuItem").Text);
