@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -19,13 +18,7 @@ namespace Soroban.Tests
                 main.Type("12\r");
                 main.Type("34\r");
                 Assert.Equal("46", main.Board);
-                int ticks = 0;
-                while (main.Get<Timer>("timer1").Enabled)
-                {
-                    main.Call("timer1_Tick", null, EventArgs.Empty);
-                    ticks++;
-                }
-                Assert.True(ticks > 2);
+                Assert.True(main.PlayAnimation() > 2);
                 Assert.Equal(new[] { Messages.SubtrahendIsTooLarge }, main.WithDialogs(() => main.Type("-50\r")));
                 Assert.Equal("46", main.Board);
             }

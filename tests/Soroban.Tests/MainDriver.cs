@@ -51,12 +51,29 @@ namespace Soroban.Tests
             this.Get<ToolStripMenuItem>(menuItem).PerformClick();
         }
 
+        /// <summary>The x of the middle of the rod of the given index, past the margin and the side frame.</summary>
+        static int Centre(int rod)
+        {
+            return 20 + ImageProperties.SIDE_FRAME_WIDTH + ImageProperties.BODY_FRAME_WIDTH * rod + 16;
+        }
+
+        /// <summary>Plays the queued animation tick by tick, as the timer would; returns the ticks.</summary>
+        public int PlayAnimation()
+        {
+            int ticks = 0;
+            while (this.Get<Timer>("timer1").Enabled)
+            {
+                this.Call("timer1_Tick", null, EventArgs.Empty);
+                ticks++;
+            }
+            return ticks;
+        }
+
         /// <summary>Clicks the picture box at height y over the rod of the given index.</summary>
         public void ClickRod(int rod, int y, MouseButtons button = MouseButtons.Left)
         {
-            int x = 20 + ImageProperties.SIDE_FRAME_WIDTH + ImageProperties.BODY_FRAME_WIDTH * rod + 16;
             this.Call("pictureBoxMain_MouseClick", this.Get<PictureBox>("pictureBoxMain"),
-                new MouseEventArgs(button, 1, x, y, 0));
+                new MouseEventArgs(button, 1, Centre(rod), y, 0));
         }
 
         public void KeyDown(Keys key)
@@ -67,8 +84,7 @@ namespace Soroban.Tests
         /// <summary>The colour drawn at the centre of a mark below (or above) the rod of the given index.</summary>
         public Color Mark(int rod, bool above = false)
         {
-            int x = 20 + ImageProperties.SIDE_FRAME_WIDTH + ImageProperties.BODY_FRAME_WIDTH * rod + 16;
-            return this.Get<Bitmap>("bmp").GetPixel(x, above ? 10 : 20 + ImageProperties.FRAME_HEIGHT + 10);
+            return this.Get<Bitmap>("bmp").GetPixel(Centre(rod), above ? 10 : 20 + ImageProperties.FRAME_HEIGHT + 10);
         }
 
         /// <summary>A copy of the drawn board.</summary>

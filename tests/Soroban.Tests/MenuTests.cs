@@ -90,10 +90,7 @@ namespace Soroban.Tests
 
                 main.Click("reRunRToolStripMenuItem");
                 Assert.True(Same(empty, main.Picture));
-                while (main.Get<Timer>("timer1").Enabled)
-                {
-                    main.Call("timer1_Tick", null, System.EventArgs.Empty);
-                }
+                main.PlayAnimation();
                 Assert.True(Same(answered, main.Picture));
 
                 main.Click("initializeToolStripMenuItem");
