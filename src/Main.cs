@@ -663,7 +663,7 @@ namespace Soroban
                                         // A leading minus turns the entry into a subtraction of
                                         // the rest of the text. Any other entry is added to the
                                         // current board value.
-                                        if (this.toolStripStatusLabelMessage.Text.Substring(0, 1) == "-")
+                                        if (this.toolStripStatusLabelMessage.Text.StartsWith("-"))
                                             this.soroban.Subtract(this.toolStripStatusLabelMessage.Text.Substring(1,
                                                 this.toolStripStatusLabelMessage.Text.Length - 1));
                                         else
@@ -1010,7 +1010,7 @@ namespace Soroban
                     case CalculationMode.AdditationAndSubtraction:
                         try
                         {
-                            if (clip.Substring(0, 1) == "-")
+                            if (clip.StartsWith("-"))
                                 this.soroban.Subtract(clip.Substring(1, clip.Length - 1));
                             else
                                 this.soroban.Add(clip);
