@@ -31,7 +31,7 @@ namespace Soroban.Tests
                 Assert.Equal("ja-JP", Settings.Instance.Culture);
                 using (var main = new MainDriver(Settings.Instance))
                 {
-                    Assert.Equal("ファイル(&F)", main.Get<ToolStripMenuItem>("fileToolStripMenuItem").Text);
+                    Assert.Equal("ファイル", main.Get<ToolStripMenuItem>("fileToolStripMenuItem").Text);
                     Assert.Equal("足し算・引き算", main.Get<ToolStripStatusLabel>("toolStripStatusLabelMode").Text);
                     Assert.Equal("数値を入力してください。", main.Prompt);
                     Assert.Equal(new[] { "再起動すると表示言語が切り替わります。" },
@@ -40,7 +40,7 @@ namespace Soroban.Tests
                 }
                 using (var main = new MainDriver(Settings.Instance))
                 {
-                    Assert.Equal("&File", main.Get<ToolStripMenuItem>("fileToolStripMenuItem").Text);
+                    Assert.Equal("File", main.Get<ToolStripMenuItem>("fileToolStripMenuItem").Text);
                     Assert.Equal("Please input a number.", main.Prompt);
                 }
             }
