@@ -161,6 +161,7 @@ namespace Soroban
             this.Height += bitmapHeight - this.pictureBoxMain.Height;
 
             // ビットマップの作成
+            this.bmp.Dispose();
             this.bmp = new Bitmap(bitmapWidth, bitmapHeight);
         }
 
@@ -194,6 +195,7 @@ namespace Soroban
                 // The unit-point mark is drawn under the base rod, at index UnitPointBase - 1.
                 DrawUnitPoint(Settings.Instance.UnitPointBase - 1);
             }
+            g.Dispose();
         }
 
         /// <summary>
@@ -246,6 +248,7 @@ namespace Soroban
                 DrawImage(g, ImageProperties.CounterImage(Settings.Instance.CounterImageIndex),
                     x, Main.MARGIN + ImageProperties.ONE_UNIT_COUNTER_LOWER_BASE + ImageProperties.COUNTER_HEIGHT * i);
             }
+            g.Dispose();
         }
 
         /// <summary>
@@ -263,6 +266,7 @@ namespace Soroban
 
             // 単位点を表示
             DrawImage(g, Images.UnitPoint, x, y);
+            g.Dispose();
         }
 
         /// <summary>
@@ -280,6 +284,7 @@ namespace Soroban
 
             // チェック用の点を表示
             DrawImage(g, Images.CheckPoint, x, y);
+            g.Dispose();
         }
 
         /// <summary>
@@ -307,7 +312,8 @@ namespace Soroban
             int y = Main.MARGIN + ImageProperties.FRAME_HEIGHT;
 
             // 単位点を消す
-            g.FillRectangle(new SolidBrush(Color.White), x, y, ImageProperties.BODY_FRAME_WIDTH, Main.MARGIN);
+            g.FillRectangle(Brushes.White, x, y, ImageProperties.BODY_FRAME_WIDTH, Main.MARGIN);
+            g.Dispose();
         }
 
         /// <summary>
@@ -323,7 +329,8 @@ namespace Soroban
             int y = 0;
 
             // チェック用の点を消す
-            g.FillRectangle(new SolidBrush(Color.White), x, y, ImageProperties.BODY_FRAME_WIDTH, Main.MARGIN);
+            g.FillRectangle(Brushes.White, x, y, ImageProperties.BODY_FRAME_WIDTH, Main.MARGIN);
+            g.Dispose();
         }
 
         /// <summary>
@@ -1404,6 +1411,7 @@ namespace Soroban
                     (Screen.PrimaryScreen.Bounds.Height - this.Height) / 2);
                 Initialize();
             }
+            form.Dispose();
         }
 
         /// <summary>
