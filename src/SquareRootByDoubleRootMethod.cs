@@ -66,12 +66,12 @@ namespace Soroban
 
 		public void Calculate() {
 
-			int MINUS_FIRST_INDEX = ((unitPoint) + extractedDigit.NumDigit - extractedDigit.DecimalPointIndex);
+			int displayLowerLimitNum = unitPoint + extractedDigit.NumDigit - extractedDigit.DecimalPointIndex;
 
-			rootSoroban.UnitPoint = (extractedSoroban.UnitPoint - 3);
+			rootSoroban.UnitPoint = extractedSoroban.UnitPoint - 3;
 			doubleRootSoroban.UnitPoint = 2;
 
-			int start_root_uintpoint = rootSoroban.UnitPoint;
+			int startRootUnitPoint = rootSoroban.UnitPoint;
 
 			int head = extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 2) * 10 + extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 1);
 
@@ -93,50 +93,50 @@ namespace Soroban
 			doubleRootSoroban.Add((2 * tmpRoot).ToString());
 			doubleRootSoroban.UnitPoint += 1;
 
-			int startY = extractedSoroban.UnitPoint;
-			int startX = extractedSoroban.UnitPoint + 1;
-			int ikimono = 2;
+			int inputPointForExtracted = extractedSoroban.UnitPoint;
+			int inputPointForSquare = extractedSoroban.UnitPoint + 1;
+			int doubleRootHeadPoint = 2;
 			int length = 1;
 
 			// A first digit of 5 or more gives a two-digit double, 10 or more, so the working
 			// window starts one rod further left and the trial divisor spans one more rod.
 			if (tmpRoot >= 5) {
-				startY--;
-				ikimono--;
+				inputPointForExtracted--;
+				doubleRootHeadPoint--;
 				length++;
 
 			}
 
 			// Stops when the double root reaches the root's starting rods or the window runs past
 			// the last rod.
-			while (doubleRootSoroban.UnitPoint < start_root_uintpoint-1 &&  startX <= numRod) {
+			while (doubleRootSoroban.UnitPoint < startRootUnitPoint-1 &&  inputPointForSquare <= numRod) {
 
 				//	今のところの被開法を計算して商を決める
-				extractedSoroban.UnitPoint = startY;
+				extractedSoroban.UnitPoint = inputPointForExtracted;
 
-				int speQ = doubleRootSoroban.GetCounter(ikimono-1);
-				int n = extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 2) * 10 + extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 1);
+				int divisor = doubleRootSoroban.GetCounter(doubleRootHeadPoint-1);
+				int extracted = extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 2) * 10 + extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 1);
 
-				int Q;
+				int quotient;
 
-				if (n > speQ) {
+				if (extracted > divisor) {
 
-					Q = n / speQ;
+					quotient = extracted / divisor;
 					// A root digit can be at most 9 even when the trial quotient is larger.
-					if (Q > 9) {
-						Q = 9;
+					if (quotient > 9) {
+						quotient = 9;
 					}
 
-				} else if( n == speQ && extractedSoroban.GetCounter(extractedSoroban.UnitPoint) >= doubleRootSoroban.GetCounter(ikimono)) {
+				} else if( extracted == divisor && extractedSoroban.GetCounter(extractedSoroban.UnitPoint) >= doubleRootSoroban.GetCounter(doubleRootHeadPoint)) {
 
-					Q = 1;
+					quotient = 1;
 
 				} else {
-					Q = 0;
+					quotient = 0;
 				}
 
 				//	立商
-				rootSoroban.Add(Q.ToString());
+				rootSoroban.Add(quotient.ToString());
 
 				//	被開法計算
 
@@ -144,39 +144,39 @@ namespace Soroban
 
 				for (int k=0;k<length;k++) {
 
-					int teint = doubleRootSoroban.GetCounter(ikimono-1+k) * Q;
+					int subtrahend = doubleRootSoroban.GetCounter(doubleRootHeadPoint-1+k) * quotient;
 
 					//	0がないかを確認
-					bool zeroFlag = false;
+					bool upperRodIsFlagged = false;
 
 					// Looks for a nonzero rod to the left of the window; only when none is found
 					// is the digit lowered and the subtracted amounts added back.
-					for (int ksk=startY-1;ksk < extractedSoroban.UnitPoint-1;ksk++) {
-						if (extractedSoroban.GetCounter(ksk - 1) > 0) {
-							zeroFlag = true;
+					for (int j=inputPointForExtracted-1;j < extractedSoroban.UnitPoint-1;j++) {
+						if (extractedSoroban.GetCounter(j - 1) > 0) {
+							upperRodIsFlagged = true;
 							break;
 						}
 					}
 
 					//	0がなければ0を入れて調整
-					if (!zeroFlag) {
+					if (!upperRodIsFlagged) {
 
-						int tui = extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 2) * 10 + extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 1);
+						int extracted2digit = extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 2) * 10 + extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 1);
 
-						while (tui < teint) {
+						while (extracted2digit < subtrahend) {
 
 							//	頭を一つ下げて、ステップ１から
 							rootSoroban.Subtract("1");
-							Q -= 1;
+							quotient -= 1;
 
 							extractedSoroban.UnitPoint -= k;
 
-							for(int tes=0;tes < k;tes++) {
-								extractedSoroban.Add(doubleRootSoroban.GetCounter(ikimono - 1 + tes).ToString());
+							for(int j=0;j < k;j++) {
+								extractedSoroban.Add(doubleRootSoroban.GetCounter(doubleRootHeadPoint - 1 + j).ToString());
 								extractedSoroban.UnitPoint += 1;
 							}
 
-							teint -= doubleRootSoroban.GetCounter(ikimono-1+k);
+							subtrahend -= doubleRootSoroban.GetCounter(doubleRootHeadPoint-1+k);
 
 							// After two corrections the loop stops lowering the digit for this
 							// rod.
@@ -184,46 +184,46 @@ namespace Soroban
 								break;
 							}
 
-							tui += doubleRootSoroban.GetCounter(ikimono-2+k) * 10;
+							extracted2digit += doubleRootSoroban.GetCounter(doubleRootHeadPoint-2+k) * 10;
 
 						}
 					} 
 
 					//	減算して、次へ..
-					extractedSoroban.Subtract(teint.ToString());
+					extractedSoroban.Subtract(subtrahend.ToString());
 					extractedSoroban.UnitPoint += 1;
 
 				}
 
-				extractedSoroban.UnitPoint = startX;
+				extractedSoroban.UnitPoint = inputPointForSquare;
 
-				int shouyu2 = Q * Q;
+				int quotientSquare = quotient * quotient;
 
 				//	こちらは立商しないとき
-				while ((extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 2) * 10 + extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 1)) < shouyu2) {
+				while ((extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 2) * 10 + extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 1)) < quotientSquare) {
 
 					//	0がないかを確認
-					bool zeroFlag = false;
+					bool upperRodIsFlagged = false;
 
-					for (int ksk=startY-1;ksk < extractedSoroban.UnitPoint-1;ksk++) {
-						if (extractedSoroban.GetCounter(ksk - 1) > 0) {
-							zeroFlag = true;
+					for (int j=inputPointForExtracted-1;j < extractedSoroban.UnitPoint-1;j++) {
+						if (extractedSoroban.GetCounter(j - 1) > 0) {
+							upperRodIsFlagged = true;
 							break;
 						}
 					}
 
 					//	0がなければ0を入れて調整
-					if (!zeroFlag) {
+					if (!upperRodIsFlagged) {
 
 						//	頭を一つ下げて、ステップ１から
 						rootSoroban.Subtract("1");
-						Q --;
-						shouyu2 = Q * Q;
+						quotient --;
+						quotientSquare = quotient * quotient;
 
 						extractedSoroban.UnitPoint -= length;
 
 						for (int i=0;i<length;i++) {
-							extractedSoroban.Add(doubleRootSoroban.GetCounter(ikimono-1+i).ToString());
+							extractedSoroban.Add(doubleRootSoroban.GetCounter(doubleRootHeadPoint-1+i).ToString());
 							extractedSoroban.UnitPoint += 1;
 						}
 					} else {
@@ -232,33 +232,33 @@ namespace Soroban
 				}
 
 				//	減算
-				extractedSoroban.Subtract(shouyu2.ToString());
+				extractedSoroban.Subtract(quotientSquare.ToString());
 
-				startX += 2;
-				startY ++;
+				inputPointForSquare += 2;
+				inputPointForExtracted ++;
 
 				//	Ｚの計算
-				doubleRootSoroban.Add((Q * 2).ToString());
+				doubleRootSoroban.Add((quotient * 2).ToString());
 				doubleRootSoroban.UnitPoint += 1;
 
 				length ++;
 				rootSoroban.UnitPoint += 1;
-				if(startX > MINUS_FIRST_INDEX) {
-					MINUS_FIRST_INDEX = startX;
+				if(inputPointForSquare > displayLowerLimitNum) {
+					displayLowerLimitNum = inputPointForSquare;
 				}
 
-				bool remainFlag = false;
+				bool haveRemainder = false;
 
 				// Ends early once every rod from the window through the last significant rod is
 				// zero, meaning the root is exact.
-				for (int ksk=startY-2;ksk <= MINUS_FIRST_INDEX;ksk++) {
-					if (extractedSoroban.GetCounter(ksk - 1) != 0) {
-						remainFlag = true;
+				for (int j=inputPointForExtracted-2;j <= displayLowerLimitNum;j++) {
+					if (extractedSoroban.GetCounter(j - 1) != 0) {
+						haveRemainder = true;
 						break;
 					}
 				}
 
-				if(!remainFlag) {
+				if(!haveRemainder) {
 					break;
 				}
 
@@ -266,7 +266,7 @@ namespace Soroban
 
 			// Undoes the pair shift from SetExtracted so the root's point matches the original
 			// radicand.
-			rootSoroban.UnitPoint = start_root_uintpoint - rootUnitPointShift;
+			rootSoroban.UnitPoint = startRootUnitPoint - rootUnitPointShift;
 			animationRecord.SetBreath();
 
 		}
