@@ -13,7 +13,7 @@ namespace Soroban
 
 		int[] counters = new int[MAX_RECORD];
 
-		int[] counterIndexs = new int[MAX_RECORD];
+		int[] counterIndexes = new int[MAX_RECORD];
 
 		bool[] animationEnabled = new bool[MAX_RECORD];
 
@@ -43,7 +43,7 @@ namespace Soroban
 
 		public int CounterIndex {
 			get {
-				return counterIndexs[animationIndex];
+				return counterIndexes[animationIndex];
 			}
 		}
 
@@ -60,7 +60,7 @@ namespace Soroban
 			animationEnabled[tail] = true;
 
 			counters[tail] = counter;
-			counterIndexs[tail] = index;
+			counterIndexes[tail] = index;
 
 			tail = (tail + 1) % MAX_RECORD;
 

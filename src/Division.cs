@@ -221,11 +221,11 @@ namespace Soroban
                     if (!upperRodIsFlagged)
                     {
                         //2桁表示できるのは，それより上の桁すべて0の場合のみ
-                        int dividend2Disp2digit = dividendSoroban.GetCounter(dividendSoroban.UnitPoint - 2) * 10
+                        int dividend2digit = dividendSoroban.GetCounter(dividendSoroban.UnitPoint - 2) * 10
                             + dividendSoroban.GetCounter(dividendSoroban.UnitPoint - 1);
 
                         //引かれる数が引く数より小さい場合
-                        while (dividend2Disp2digit < subtrahend)
+                        while (dividend2digit < subtrahend)
                         {
                             //商を表から裏返す
                             quotientSoroban.Subtract("1");
@@ -251,7 +251,7 @@ namespace Soroban
                                 //2桁より右なら繰下がりはありえない
                                 break;
                             }
-                            dividend2Disp2digit += divisorSoroban.GetCounter(divisorSoroban.UnitPoint - 1 + i - 1) * 10;
+                            dividend2digit += divisorSoroban.GetCounter(divisorSoroban.UnitPoint - 1 + i - 1) * 10;
                         }
                     }
 
@@ -270,17 +270,17 @@ namespace Soroban
                 }
 
                 //余りがあるか，なければ終わり
-                bool haveRemandder = false;
+                bool haveRemainder = false;
                 // A remainder of zero through the lower display limit ends the division early.
                 for (int j = dividendSoroban.UnitPoint - 2; j <= displayLowerLimitNum; j++)
                 {
                     if (dividendSoroban.GetCounter(j - 1) != 0)
                     {
-                        haveRemandder = true;
+                        haveRemainder = true;
                         break;
                     }
                 }
-                if (!haveRemandder)
+                if (!haveRemainder)
                 {
                     break;
                 }

@@ -57,7 +57,7 @@ namespace Soroban
         /// <summary>
         /// アニメーションオブジェクト
         /// </summary>
-        private AnimationRecord animationRecoard;
+        private AnimationRecord animationRecord;
 
         /// <summary>
         /// 計算条件
@@ -91,13 +91,13 @@ namespace Soroban
         private void Main_Load(object sender, EventArgs e)
         {
             // 各種オブジェクトの作成
-            this.animationRecoard = new AnimationRecord();
+            this.animationRecord = new AnimationRecord();
             this.soroban = new Soroban(Settings.Instance.NumRod,
-                Settings.Instance.UnitPointBase, this.animationRecoard);
+                Settings.Instance.UnitPointBase, this.animationRecord);
             this.multiplication = new Multiplication(Settings.Instance.NumRod,
-                Settings.Instance.UnitPointBase, this.animationRecoard);
+                Settings.Instance.UnitPointBase, this.animationRecord);
             this.division = new Division(Settings.Instance.NumRod,
-                Settings.Instance.UnitPointBase, this.animationRecoard);
+                Settings.Instance.UnitPointBase, this.animationRecord);
             // Index 0 selects the double-root method and index 1 the half-square method. Either
             // one is used through ISquareRoot, so the rest of the form does not depend on the
             // choice.
@@ -106,12 +106,12 @@ namespace Soroban
                 case 0:
                     this.squareRoot = new SquareRootByDoubleRootMethod(
                         Settings.Instance.NumRod, Settings.Instance.UnitPointBase,
-                        this.animationRecoard);
+                        this.animationRecord);
                     break;
                 case 1:
                     this.squareRoot = new SquareRootByHalfSquareMethod(
                         Settings.Instance.NumRod, Settings.Instance.UnitPointBase,
-                        this.animationRecoard);
+                        this.animationRecord);
                     break;
             }
             // One check flag per rod, toggled by clicks in the top margin.
@@ -430,7 +430,7 @@ namespace Soroban
             if (this.calculationMode == CalculationMode.AdditationAndSubtraction)
             {
                 // アニメーションを表示中なら true 、違うなら false
-                bool remained = this.animationRecoard.Remained;
+                bool remained = this.animationRecord.Remained;
 
                 // 桁の算定
                 int index = ((e.X) - (Main.MARGIN + ImageProperties.SIDE_FRAME_WIDTH)) /
@@ -507,10 +507,10 @@ namespace Soroban
                     }
 
                     // 当時アニメーションを表示していない場合はビットマップに変更を反映する
-                    if (!remained && this.animationRecoard.Remained)
+                    if (!remained && this.animationRecord.Remained)
                     {
-                        DrawCounter(this.animationRecoard.Counter, this.animationRecoard.CounterIndex);
-                        this.animationRecoard.NextAnimation();
+                        DrawCounter(this.animationRecord.Counter, this.animationRecord.CounterIndex);
+                        this.animationRecord.NextAnimation();
                         this.pictureBoxMain.Refresh();
                     }
 
@@ -543,15 +543,15 @@ namespace Soroban
         {
             // One frame is drawn per tick. The timer switches itself off once no frames remain, so
             // callers only need to enable it.
-            if (this.animationRecoard.Remained)
+            if (this.animationRecord.Remained)
             {
                 // Frames with animation disabled still advance the record but draw nothing.
-                if (this.animationRecoard.AnimationEnabled)
+                if (this.animationRecord.AnimationEnabled)
                 {
-                    DrawCounter(this.animationRecoard.Counter, this.animationRecoard.CounterIndex);
+                    DrawCounter(this.animationRecord.Counter, this.animationRecord.CounterIndex);
                     this.pictureBoxMain.Refresh();
                 }
-                this.animationRecoard.NextAnimation();
+                this.animationRecord.NextAnimation();
             }
             else
             {
@@ -733,7 +733,7 @@ namespace Soroban
                                     // this calculation.
                                     this.multiplication.Initialize(Settings.Instance.UnitPointBase);
                                     DrawInitialGraphics();
-                                    this.animationRecoard.Initialize();
+                                    this.animationRecord.Initialize();
                                     try
                                     {
                                         this.multiplication.SetMultiplicand(
@@ -832,7 +832,7 @@ namespace Soroban
                                     // animation are cleared before the dividend is placed.
                                     this.division.Initialize(Settings.Instance.UnitPointBase);
                                     DrawInitialGraphics();
-                                    this.animationRecoard.Initialize();
+                                    this.animationRecord.Initialize();
                                     try
                                     {
                                         this.division.SetDividend(this.toolStripStatusLabelMessage.Text);
@@ -919,7 +919,7 @@ namespace Soroban
                                 // step.
                                 this.squareRoot.Initialize(Settings.Instance.UnitPointBase);
                                 DrawInitialGraphics();
-                                this.animationRecoard.Initialize();
+                                this.animationRecord.Initialize();
                             }
                             break;
                         // 1 : 対象数入力中
@@ -1040,7 +1040,7 @@ namespace Soroban
                             case 1:
                                 this.multiplication.Initialize(Settings.Instance.UnitPointBase);
                                 DrawInitialGraphics();
-                                this.animationRecoard.Initialize();
+                                this.animationRecord.Initialize();
                                 try
                                 {
                                     this.multiplication.SetMultiplicand(clip);
@@ -1079,7 +1079,7 @@ namespace Soroban
                             case 1:
                                 this.division.Initialize(Settings.Instance.UnitPointBase);
                                 DrawInitialGraphics();
-                                this.animationRecoard.Initialize();
+                                this.animationRecord.Initialize();
                                 try
                                 {
                                     this.division.SetDividend(clip);
@@ -1116,7 +1116,7 @@ namespace Soroban
                         // is a complete operand.
                         this.squareRoot.Initialize(Settings.Instance.UnitPointBase);
                         DrawInitialGraphics();
-                        this.animationRecoard.Initialize();
+                        this.animationRecord.Initialize();
                         try
                         {
                             this.squareRoot.SetExtracted(clip);
@@ -1170,7 +1170,7 @@ namespace Soroban
             DrawInitialGraphics();
             // Frames still queued from earlier calculations are dropped, so the timer cannot draw
             // them over the fresh board.
-            this.animationRecoard.Initialize();
+            this.animationRecord.Initialize();
             this.pictureBoxMain.Refresh();
         }
 
@@ -1194,13 +1194,13 @@ namespace Soroban
             // All remaining frames are drawn at once, with no waiting for the timer. Frames with
             // animation disabled advance the record without drawing, as in timer1_Tick. The
             // picture box is refreshed once, after the loop.
-            while(this.animationRecoard.Remained)
+            while(this.animationRecord.Remained)
             {
-                if (this.animationRecoard.AnimationEnabled)
+                if (this.animationRecord.AnimationEnabled)
                 {
-                    DrawCounter(this.animationRecoard.Counter, this.animationRecoard.CounterIndex);
+                    DrawCounter(this.animationRecord.Counter, this.animationRecord.CounterIndex);
                 }
-                this.animationRecoard.NextAnimation();
+                this.animationRecord.NextAnimation();
             }
             this.pictureBoxMain.Refresh();
             this.timer1.Enabled = false;
@@ -1221,7 +1221,7 @@ namespace Soroban
                 // untouched.
                 DrawCounter(0, i);
             }
-            this.animationRecoard.Rewind();
+            this.animationRecord.Rewind();
             this.pictureBoxMain.Refresh();
             this.timer1.Enabled = true;
         }
@@ -1375,24 +1375,24 @@ namespace Soroban
                 // A new shared AnimationRecord is created together with all four models. The rod
                 // count or base may have changed, and every model must write to the same record
                 // that the timer reads.
-                this.animationRecoard = new AnimationRecord();
+                this.animationRecord = new AnimationRecord();
                 this.soroban = new Soroban(Settings.Instance.NumRod,
-                    Settings.Instance.UnitPointBase, this.animationRecoard);
+                    Settings.Instance.UnitPointBase, this.animationRecord);
                 this.multiplication = new Multiplication(Settings.Instance.NumRod,
-                    Settings.Instance.UnitPointBase, this.animationRecoard);
+                    Settings.Instance.UnitPointBase, this.animationRecord);
                 this.division = new Division(Settings.Instance.NumRod,
-                    Settings.Instance.UnitPointBase, this.animationRecoard);
+                    Settings.Instance.UnitPointBase, this.animationRecord);
                 switch (Settings.Instance.SquareRootMethodIndex)
                 {
                     case 0:
                         this.squareRoot = new SquareRootByDoubleRootMethod(
                             Settings.Instance.NumRod, Settings.Instance.UnitPointBase,
-                            this.animationRecoard);
+                            this.animationRecord);
                         break;
                     case 1:
                         this.squareRoot = new SquareRootByHalfSquareMethod(
                             Settings.Instance.NumRod, Settings.Instance.UnitPointBase,
-                            this.animationRecoard);
+                            this.animationRecord);
                         break;
                 }
                 // The check array is rebuilt for the new rod count, and earlier checks are

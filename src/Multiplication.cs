@@ -106,7 +106,7 @@ namespace Soroban
         public void Calculate()
         {
             //被乗数のデータ数分乗算を繰り返す
-            for (int str = 0; str < multiplicandDigit.NumDigit; str++)
+            for (int i = 0; i < multiplicandDigit.NumDigit; i++)
             {
                 //被乗数略算一桁取る
                 int multiplicand = multiplicandSoroban.GetCounter(multiplicandSoroban.UnitPoint - 1);

@@ -139,25 +139,25 @@ namespace Soroban
             extractedSoroban.UnitPoint = displayLowerLimitNum;
             for (int i = 0; i < numDecDig; i++)
             {
-                int temp = extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 1);
-                extractedSoroban.Subtract(temp.ToString());
+                int digit = extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 1);
+                extractedSoroban.Subtract(digit.ToString());
                 // Half of an odd digit is written as a decimal such as 3.5, which places a 5 on
                 // the next rod to the right.
-                extractedSoroban.Add((temp / 2.0).ToString());
+                extractedSoroban.Add((digit / 2.0).ToString());
                 //1つ下の位にずらす
                 extractedSoroban.UnitPoint -= 1;
             }
 
             //被開平数の左上の値を決める桁
-            int inputspointForExtracted = extractedSoroban.UnitPoint + 3;
+            int inputPointForExtracted = extractedSoroban.UnitPoint + 3;
 
             //被開平数の左下の桁に引き算を行う桁
-            int inputspointForHalfSquare = extractedSoroban.UnitPoint + 4;
+            int inputPointForHalfSquare = extractedSoroban.UnitPoint + 4;
 
-            while (inputspointForHalfSquare < numRod)
+            while (inputPointForHalfSquare < numRod)
             {
                 //被開平数のポインタ位置のリセット
-                extractedSoroban.UnitPoint = inputspointForExtracted;
+                extractedSoroban.UnitPoint = inputPointForExtracted;
 
                 //被開平数の左上の値を取る
                 extracted = extractedSoroban.GetCounter(extractedSoroban.UnitPoint - 2) * 10
@@ -181,7 +181,7 @@ namespace Soroban
 
                     bool upperRodIsFlagged = false;
                     // The two-rod head is trusted only when the rods above it are zero.
-                    for (int j = inputspointForExtracted - 1; j < extractedSoroban.UnitPoint - 1; j++)
+                    for (int j = inputPointForExtracted - 1; j < extractedSoroban.UnitPoint - 1; j++)
                     {
                         if (extractedSoroban.GetCounter(j - 1) > 0)
                         {
@@ -227,7 +227,7 @@ namespace Soroban
                     extractedSoroban.UnitPoint += 1;
                 }
 
-                extractedSoroban.UnitPoint = inputspointForHalfSquare;
+                extractedSoroban.UnitPoint = inputPointForHalfSquare;
                 //見積もり値から半平方値を求める
                 double halfSquare = (newAnswer * newAnswer) / 2.0;
 
@@ -240,7 +240,7 @@ namespace Soroban
 
                     //2桁表示できるのは，それより上の桁すべて0の場合のみ
                     bool upperRodIsFlagged = false;
-                    for (int j = inputspointForExtracted - 1; j < extractedSoroban.UnitPoint - 1; j++)
+                    for (int j = inputPointForExtracted - 1; j < extractedSoroban.UnitPoint - 1; j++)
                     {
                         if (extractedSoroban.GetCounter(j - 1) > 0)
                         {
@@ -278,30 +278,30 @@ namespace Soroban
                 extractedSoroban.Subtract(halfSquare.ToString());
 
                 //被開平数のもうひとつ下の桁へ
-                inputspointForHalfSquare += 2;
+                inputPointForHalfSquare += 2;
                 //被開平数の左上の値を決める桁も被開平数のもうひとつ下の桁へ
-                inputspointForExtracted++;
+                inputPointForExtracted++;
                 //答えのもうひとつ下の桁へ
                 rootSoroban.UnitPoint += 1;
                 //被開平数のひとまわり大きい値へ
                 numHeadDigit++;
                 //答え算の表示桁を伸ばす
-                if (inputspointForHalfSquare + 1 > displayLowerLimitNum)
+                if (inputPointForHalfSquare + 1 > displayLowerLimitNum)
                 {
-                    displayLowerLimitNum = inputspointForHalfSquare + 1;
+                    displayLowerLimitNum = inputPointForHalfSquare + 1;
                 }
 
                 //余りがあるか，なければ終わり
-                bool haveRemandder = false;
-                for (int j = inputspointForExtracted - 2; j <= displayLowerLimitNum; j++)
+                bool haveRemainder = false;
+                for (int j = inputPointForExtracted - 2; j <= displayLowerLimitNum; j++)
                 {
                     if (extractedSoroban.GetCounter(j - 1) != 0)
                     {
-                        haveRemandder = true;
+                        haveRemainder = true;
                         break;
                     }
                 }
-                if (!haveRemandder)
+                if (!haveRemainder)
                 {
                     break;
                 }
