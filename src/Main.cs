@@ -659,12 +659,12 @@ namespace Soroban
                             switch (e.KeyChar)
                             {
                                 // バックスペースが入力された場合、1文字削除
-                                case (char)8:
+                                case '\b':
                                     DeleteMessage();
                                     return;
 
                                 // Enter が入力された場合
-                                case (char)13:
+                                case '\r':
                                     try
                                     {
                                         // A leading minus turns the entry into a subtraction of
@@ -723,10 +723,10 @@ namespace Soroban
                             switch (e.KeyChar)
                             {
                                 // バックスペースが入力された場合、1文字削除
-                                case (char)8:
+                                case '\b':
                                     DeleteMessage();
                                     break;
-                                case (char)13:
+                                case '\r':
                                     // Model, bitmap and animation record are reset before the
                                     // multiplicand is set. This way the frames queued for the new
                                     // problem start from an empty board and a replay shows only
@@ -767,10 +767,10 @@ namespace Soroban
                             switch (e.KeyChar)
                             {
                                 // バックスペースが入力された場合、1文字削除
-                                case (char)8:
+                                case '\b':
                                     DeleteMessage();
                                     break;
-                                case (char)13:
+                                case '\r':
                                     try
                                     {
                                         this.multiplication.SetMultiplier(
@@ -823,11 +823,11 @@ namespace Soroban
                             switch (e.KeyChar)
                             {
                                 // バックスペースが入力された場合、1文字削除
-                                case (char)8:
+                                case '\b':
                                     DeleteMessage();
                                     break;
                                 // Enter が入力された場合
-                                case (char)13:
+                                case '\r':
                                     // Same reset order as for multiplication: model, bitmap and
                                     // animation are cleared before the dividend is placed.
                                     this.division.Initialize(Settings.Instance.UnitPointBase);
@@ -866,11 +866,11 @@ namespace Soroban
                             switch (e.KeyChar)
                             {
                                 // バックスペースが入力された場合、1文字削除
-                                case (char)8:
+                                case '\b':
                                     DeleteMessage();
                                     break;
                                 // Enter が入力された場合
-                                case (char)13:
+                                case '\r':
                                     {
                                         try
                                         {
@@ -927,11 +927,11 @@ namespace Soroban
                             switch (e.KeyChar)
                             {
                                 // バックスペースが入力された場合、1文字削除
-                                case (char)8:
+                                case '\b':
                                     DeleteMessage();
                                     break;
                                 // Enter が入力された場合
-                                case (char)13:
+                                case '\r':
                                     {
                                         try
                                         {

@@ -119,8 +119,7 @@ namespace Soroban
                     XmlSerializer x = new XmlSerializer(typeof(Settings));
                     // A malformed file makes Deserialize throw, and the existing instance is left
                     // unchanged.
-                    object obj = x.Deserialize(r);
-                    Settings.Instance = (Settings)obj;
+                    Settings.Instance = (Settings)x.Deserialize(r);
                 }
             }
         }
